@@ -8,6 +8,11 @@ namespace EvroTec.Util.Winform.Forms
     /// </summary>
     public class BaseMainForm : BaseForm
     {
+        public BaseMainForm()
+        {
+            GlobalFormConfig.MainFormInstance = this;
+        }
+
         /// <summary>
         /// Subclasses must override this, because the base throws. Module switching and embedding
         /// call it.
