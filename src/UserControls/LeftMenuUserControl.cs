@@ -69,6 +69,8 @@ namespace EvroTec.Util.Winform.UserControls
             if (isNewForm)
             {
                 menuInfo.Form = GlobalFormConfig.CreateBodyForm(menuInfo.FormFullName);
+                // A child form from the start: Mono hides a shown form when it stops being top-level.
+                menuInfo.Form.TopLevel = false;
             }
             GlobalFormConfig.ChangePanelBodyFormParent(menuInfo);
             if (isNewForm && menuInfo.ShowStatusBar)
