@@ -34,9 +34,7 @@ namespace EvroTec.Util.Winform.Helper
         /// </summary>
         public static void GetFormControlData<T>(Form form, T param, params Control[] excludeControlArr) where T : class
         {
-            // Exclusions are not passed here, so every leaf control is returned and the
-            // per-control overload filters them instead.
-            List<Control> list = GetAllControls(form.Controls);
+            List<Control> list = GetAllControls(form.Controls, excludeControlArr);
             foreach (var control in list)
             {
                 GetFormControlData(control, param, excludeControlArr);
@@ -167,15 +165,11 @@ namespace EvroTec.Util.Winform.Helper
                             var chk = control as CheckBoxX;
                             if (chk != null && controlValue != null)
                             {
-                                // Numeric values check the box only when they equal 1; any other
-                                // number leaves its current state, so the box is never unchecked
-                                // here.
+                                // Numeric values check the box when they equal 1 and uncheck it
+                                // otherwise.
                                 if (controlValue.IsNumericType()) //数值型 只有0和1
                                 {
-                                    if (controlValue.ParseToInt() == 1)
-                                    {
-                                        chk.Checked = true;
-                                    }
+                                    chk.Checked = controlValue.ParseToInt() == 1;
                                 }
                                 else
                                 {
@@ -242,7 +236,11 @@ namespace EvroTec.Util.Winform.Helper
                             break;
                         //时间选择控件
                         case "dt":
-                            // Date controls are deliberately left unchanged when loading values.
+                            var dt = control as DateTimeInput;
+                            if (dt != null && controlValue != null)
+                            {
+                                dt.Value = Convert.ToDateTime(controlValue);
+                            }
                             break;
                         default:
                             break;

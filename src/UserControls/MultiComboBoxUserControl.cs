@@ -303,10 +303,11 @@ namespace EvroTec.Util.Winform.UserControls
             {
                 return;
             }
-            // Only unchecks; boxes whose key is listed keep their current state.
+            // Only unchecks; boxes whose key is listed keep their current state. The "全部" box is
+            // skipped: unchecking it would uncheck every box, and it follows the items anyway.
             foreach (DevComponents.DotNetBar.Controls.CheckBoxX checkBox in list)
             {
-                if (!keyList.Where(p => p == checkBox.Name).Any())
+                if (checkBox.Name != "0" && !keyList.Where(p => p == checkBox.Name).Any())
                 {
                     checkBox.Checked = false;
                 }

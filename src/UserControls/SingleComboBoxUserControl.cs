@@ -160,8 +160,7 @@ namespace EvroTec.Util.Winform.UserControls
                 labelX.Symbol = "\xf00d";
                 labelX.SymbolColor = Color.Silver;
                 labelX.SymbolSize = 8;
-                // The label shows the Key, not the Value.
-                labelX.Text = list[i].Key;
+                labelX.Text = list[i].Value;
                 labelX.MouseLeave += new EventHandler(this.CheckBox_MouseLeave);
                 labelX.MouseHover += new EventHandler(this.CheckBox_MouseHover);
                 labelX.Click += new EventHandler(this.Label_Click);
