@@ -69,6 +69,7 @@ namespace EvroTec.Util.Winform.UserControls
             if (isNewForm)
             {
                 menuInfo.Form = GlobalFormConfig.CreateBodyForm(menuInfo.FormFullName);
+                menuInfo.Form.TopLevel = false;
             }
             GlobalFormConfig.ChangePanelBodyFormParent(menuInfo);
             if (isNewForm && menuInfo.ShowStatusBar)
@@ -79,6 +80,7 @@ namespace EvroTec.Util.Winform.UserControls
             {
                 GlobalFormConfig.PutLoadingInPanel(menuInfo.PanelBody, menuInfo.Form, menuInfo.ShowStatusBar);
             }
+            menuInfo.Form.StatusBar?.BringToFront();
             menuInfo.Form.LeftMenu_Active(sender, e);
         }
 

@@ -1,0 +1,190 @@
+using DevComponents.DotNetBar;
+using EvroTec.Util.Winform.Forms;
+using EvroTec.Util.Winform.UserControls;
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace EvroTec.Util.Winform.Tests.Shell
+{
+    public class ShellMain : BaseMainForm
+    {
+        public Panel Body = new Panel { Dock = DockStyle.Fill };
+        public PanelEx Header = new PanelEx { Dock = DockStyle.Top, Height = 102 };
+        public ShellMain() { Size = new Size(800, 600); Controls.Add(Body); Controls.Add(Header); }
+        public override Panel GetBodyPanel() => Body;
+        public override void Exit() => Close();
+    }
+
+    // Module forms carry a Name, as designer-made forms do: ShowBaseModuleForm finds a module's form in the body by Name.
+    public class OrderModule : BaseForm { public OrderModule() { Name = nameof(OrderModule); } }
+    public class ClientModule : BaseForm { public ClientModule() { Name = nameof(ClientModule); } }
+    public class ReportModule : BaseForm { } // never registered
+
+    public class StockModule : BaseForm
+    {
+        public Panel PageBody = new Panel { Dock = DockStyle.Fill }, PageBottom = new Panel();
+        public StockModule()
+        {
+            Name = nameof(StockModule);
+            MenuControl = new LeftMenuUserControl { Dock = DockStyle.Left };
+            foreach (Type page in new[] { typeof(InPage), typeof(OutPage) })
+            {
+                MenuControl.MenuList.Add(new MenuInfo { Text = page.Name, FormFullName = page.FullName, PanelBody = PageBody, PanelBodyBottom = PageBottom, ShowStatusBar = true, ShowLoading = true });
+            }
+            MenuControl.InitMenu();
+            Controls.AddRange(new Control[] { PageBody, PageBottom, MenuControl });
+        }
+    }
+
+    public class InPage : BaseForm
+    {
+        public int Activations;
+        public override void LeftMenu_Active(object sender, EventArgs e) => Activations++;
+    }
+    public class OutPage : BaseForm
+    {
+        public int Activations;
+        public override void LeftMenu_Active(object sender, EventArgs e) => Activations++;
+    }
+    public class TitledPage : BaseTitleForm { }
+    public class DetailPage : BaseForm { public DetailPage() { Text = "订单详情"; Size = new Size(400, 300); } }
+
+    internal static class Ui
+    {
+        public static void Raise(Control control, string onEvent, EventArgs e) =>
+            typeof(Control).GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+
+        public static void Click(Control control) => Raise(control, "OnClick", EventArgs.Empty);
+
+        /// <summary>Hands the next modal window to inspect, then closes it if inspect did not.</summary>
+        public static void OnModal(Action<Form> inspect) =>
+            TestUi.WhenModalShown(m => { try { inspect(m); } finally { if (m.DialogResult == DialogResult.None) m.Close(); } });
+    }
+
+    /// <summary>Resets the static registry these tests change; test types live in this namespace.</summary>
+    public abstract class ShellFixture : IDisposable
+    {
+        // GlobalFormConfig puts Assembly.GetEntryAssembly() into AssemblyList even when it is null (as under the test
+        // host), and CreateBodyForm then fails on it; a program always has an entry assembly, so drop the null here.
+        private readonly bool hadNull = GlobalFormConfig.AssemblyList.Remove(null);
+
+        protected ShellMain main;
+
+        protected ShellFixture()
+        {
+            TestUi.Register(typeof(OrderModule), typeof(ClientModule), typeof(StockModule), typeof(InPage), typeof(OutPage), typeof(TitledPage), typeof(DetailPage));
+        }
+
+        protected BaseModuleForm Tile(string text, BaseForm form)
+        {
+            var module = new BaseModuleForm { Text = text, BaseForm = form, BackgroundImage = new Bitmap(1, 1), SelectedBackgroundImage = new Bitmap(1, 1) };
+            GlobalFormConfig.AddBaseModuleForm(module);
+            return module;
+        }
+
+        protected void ShowMain()
+        {
+            main = main ?? new ShellMain();
+            GlobalFormConfig.ShowAllBaseModuleForm(main.Header);
+            main.Show();
+            TestUi.Pump(50);
+        }
+
+        public void Dispose()
+        {
+            foreach (string key in GlobalFormConfig.FormList.Keys.Where(k => k.StartsWith(typeof(ShellMain).Namespace + ".")).ToList())
+            {
+                GlobalFormConfig.FormList[key]?.Dispose();
+                GlobalFormConfig.FormList.Remove(key);
+            }
+            main?.Dispose();
+            GlobalFormConfig.MainFormInstance = null;
+            GlobalFormConfig.BaseModuleFormList.Clear();
+            GlobalFormConfig.FormStateList.Clear();
+            if (hadNull)
+            {
+                GlobalFormConfig.AssemblyList.Insert(0, null);
+            }
+        }
+    }
+
+    public class ShellTests : ShellFixture
+    {
+        [Fact]
+        public void ModuleTiles_ShowTheirModuleInTheBody()
+        {
+            main = new ShellMain();
+            BaseModuleForm order = Tile("订单", new OrderModule()), client = Tile("客户", new ClientModule());
+            Tile("订单", new ClientModule());
+            ShowMain();
+            Assert.Equal(new[] { order, client }, GlobalFormConfig.BaseModuleFormList);
+            Assert.Equal(new Control[] { order.Panel, client.Panel }, main.Header.Controls.Cast<Control>());
+            Assert.Equal(new Rectangle(0, 1, 80, 100), order.Panel.Bounds);
+            Assert.Equal(new Rectangle(81, 1, 80, 100), client.Panel.Bounds);
+
+            Ui.Click(order.Panel);
+            OrderModule orderForm = main.Body.Controls.OfType<OrderModule>().Single();
+            Assert.True(orderForm.Visible);
+            Ui.Click(client.Panel);
+            ClientModule clientForm = main.Body.Controls.OfType<ClientModule>().Single();
+            Assert.True(clientForm.Visible);
+            Assert.False(orderForm.Visible);
+            Assert.Same(client.SelectedBackgroundImage, client.Panel.Style.BackgroundImage);
+            Assert.Same(order.BackgroundImage, order.Panel.Style.BackgroundImage);
+            Ui.Click(order.Panel);
+            Assert.Same(orderForm, main.Body.Controls.OfType<OrderModule>().Single());
+            Assert.True(orderForm.Visible);
+            Assert.False(clientForm.Visible);
+            Assert.Same(order.SelectedBackgroundImage, order.Panel.Style.BackgroundImage);
+            Assert.Same(client.BackgroundImage, client.Panel.Style.BackgroundImage);
+        }
+
+        [Fact]
+        public void ShowBaseModuleForm_WithoutModuleOrRegisteredForm_ShowsNothing()
+        {
+            main = new ShellMain();
+            BaseModuleForm report = Tile("报表", new ReportModule());
+            ShowMain();
+            Assert.Null(GlobalFormConfig.ShowBaseModuleForm(null));
+            Assert.Null(GlobalFormConfig.ShowBaseModuleForm(new PanelEx { Text = "无此模块" }));
+            Assert.Null(GlobalFormConfig.ShowBaseModuleForm(report.Panel));
+            Assert.Empty(main.Body.Controls);
+        }
+
+        [Fact]
+        public void LeftMenu_OpensItemFormsAndRestoresCheckedItem()
+        {
+            BaseModuleForm stock = Tile("库存", new StockModule()), order = Tile("订单", new OrderModule());
+            ShowMain();
+            Ui.Click(stock.Panel);
+            var module = (StockModule)GlobalFormConfig.FormList[typeof(StockModule).FullName];
+            MenuInfo inItem = module.MenuControl.MenuList[0], outItem = module.MenuControl.MenuList[1];
+
+            Ui.Click(inItem.Label);
+            var inPage = (InPage)inItem.Form;
+            Assert.Same(module.PageBody, inPage.Parent);
+            Assert.True(inPage.Visible);
+            Assert.Same(module.PageBottom, inPage.StatusBar.Parent);
+            Assert.Same(module.PageBody, inPage.PictureBoxLoading.Parent);
+            Assert.Equal(1, inPage.Activations);
+
+            Ui.Click(outItem.Label);
+            var outPage = (OutPage)outItem.Form;
+            Assert.True(outPage.Visible);
+            Assert.False(inPage.Visible);
+            Assert.True(outItem.Checked && !inItem.Checked);
+            // Both items' status bars share the bottom panel: the open item's must be the one in view.
+            Assert.Same(outPage.StatusBar, module.PageBottom.GetChildAtPoint(new Point(5, 5)));
+
+            Ui.Click(order.Panel);
+            Ui.Click(stock.Panel);
+            Assert.Equal(2, outPage.Activations);
+            Assert.True(outPage.Visible);
+            Assert.False(inPage.Visible);
+        }
+    }
+}
