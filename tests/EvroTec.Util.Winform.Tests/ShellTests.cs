@@ -186,5 +186,86 @@ namespace EvroTec.Util.Winform.Tests.Shell
             Assert.True(outPage.Visible);
             Assert.False(inPage.Visible);
         }
+
+        [Fact]
+        public void CreateBodyForm_CachesRegisteredFormsAndHidesEmbeddedTitle()
+        {
+            BaseForm byName = GlobalFormConfig.CreateBodyForm(typeof(InPage).FullName);
+            Assert.IsType<InPage>(byName);
+            Assert.Same(byName, GlobalFormConfig.CreateBodyForm(typeof(InPage)));
+            BaseForm created = GlobalFormConfig.CreateBodyForm(typeof(InPage), true);
+            byName.Dispose();
+            Assert.NotSame(byName, created);
+            Assert.Same(created, GlobalFormConfig.CreateBodyForm(typeof(InPage).FullName));
+            Assert.Null(GlobalFormConfig.CreateBodyForm("No.Such.Form"));
+
+            var titled = (TitledPage)GlobalFormConfig.CreateBodyForm(typeof(TitledPage));
+            ShowMain();
+            GlobalFormConfig.PutFormInPanel(main.Body, titled, false);
+            titled.Show();
+            Assert.True(titled.Visible);
+            Assert.False(titled.pnlHeader.Visible);
+        }
+
+        [Fact]
+        public void MainFormHosting_AddsRemovesPlacesAndRemembersForms()
+        {
+            ShowMain();
+            using (var page = new InPage { TopLevel = false })
+            using (var window = new OutPage())
+            using (var panel = new Panel())
+            using (var detail = new DetailPage())
+            {
+                GlobalFormConfig.AddFormInMainForm(false, true, page);
+                Assert.Same(main.Body, page.Parent);
+                Assert.False(page.Visible);
+                GlobalFormConfig.RemoveFormInMainForm(false, page);
+                Assert.Null(page.Parent);
+
+                GlobalFormConfig.AddFormInMainForm(true, true, window);
+                GlobalFormConfig.RemoveFormInMainForm(true, window);
+                Assert.True(window.Visible && window.TopLevel);
+                Assert.Empty(main.Body.Controls);
+
+                GlobalFormConfig.PutFormInPanel(panel, detail, true);
+                Assert.Equal(new Size(400, 300 - GlobalFormConfig.StatusBarHeight), panel.Size);
+                Assert.Same(panel, detail.Parent);
+                Assert.False(detail.TopLevel);
+                Assert.Equal(DockStyle.Fill, detail.Dock);
+                Assert.Equal(FormBorderStyle.None, detail.FormBorderStyle);
+
+                page.Location = new Point(10, 20);
+                window.Location = new Point(30, 40);
+                window.Size = new Size(500, 350);
+                GlobalFormConfig.SaveFormState(page);
+                GlobalFormConfig.SaveFormState(window);
+                GlobalFormConfig.SaveFormState(new InPage { Location = new Point(50, 60), Size = new Size(320, 240) });
+                FormState state = GlobalFormConfig.FormStateList.Single(p => p.FormName == typeof(InPage).FullName);
+                Assert.Equal(new Rectangle(50, 60, 320, 240), new Rectangle(state.Location, state.Size));
+                Assert.Equal(window.Bounds, GlobalFormConfig.FormStateList.Where(p => p.FormName == typeof(OutPage).FullName).Select(p => new Rectangle(p.Location, p.Size)).Single());
+            }
+        }
+
+        [Fact]
+        public void ShowDialogForm_ShowsFormInDialogTitledWithItsText()
+        {
+            BaseDialogForm dialog = null;
+            string title = null;
+            bool pageShown = false, barBelow = false;
+            Ui.OnModal(m =>
+            {
+                dialog = (BaseDialogForm)m;
+                title = dialog.lblTitle.Text;
+                DetailPage page = dialog.pnlBodyTop.Controls.OfType<DetailPage>().Single();
+                pageShown = page.Visible;
+                barBelow = page.StatusBar.Parent == dialog.pnlBodyBottom;
+            });
+            GlobalFormConfig.ShowDialogForm(typeof(DetailPage));
+            dialog.Dispose();
+            Assert.Equal("订单详情", dialog.Text);
+            Assert.Equal("订单详情", title);
+            Assert.True(pageShown && barBelow);
+            Assert.Equal(new Size(400, 300 + GlobalFormConfig.FormTitleHeight), dialog.Size);
+        }
     }
 }
