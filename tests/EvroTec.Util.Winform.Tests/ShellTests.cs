@@ -62,7 +62,12 @@ namespace EvroTec.Util.Winform.Tests.Shell
 
         /// <summary>Hands the next modal window to inspect, then closes it if inspect did not.</summary>
         public static void OnModal(Action<Form> inspect) =>
-            TestUi.WhenModalShown(m => { try { inspect(m); } finally { if (m.DialogResult == DialogResult.None) m.Close(); } });
+            TestUi.WhenModalShown(m =>
+            {
+                bool closing = false;
+                m.FormClosing += (sender, e) => closing = true;
+                try { inspect(m); } finally { if (!closing && m.DialogResult == DialogResult.None) m.Close(); }
+            });
     }
 
     /// <summary>Resets the static registry these tests change; test types live in this namespace.</summary>
