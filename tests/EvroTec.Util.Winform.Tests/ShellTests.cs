@@ -70,30 +70,30 @@ namespace EvroTec.Util.Winform.Tests.Shell
             });
     }
 
-    /// <summary>Resets the static registry these tests change; test types live in this namespace.</summary>
-    public abstract class ShellFixture : IDisposable
+    /// <summary>Each test gets a fresh instance; Dispose resets the static registry (test types live in this namespace).</summary>
+    public class ShellTests : IDisposable
     {
         // GlobalFormConfig puts Assembly.GetEntryAssembly() into AssemblyList even when it is null (as under the test
         // host), and CreateBodyForm then fails on it; a program always has an entry assembly, so drop the null here.
         private readonly bool hadNull = GlobalFormConfig.AssemblyList.Remove(null);
 
-        protected ShellMain main;
+        private ShellMain main;
 
-        protected ShellFixture()
+        public ShellTests()
         {
             TestUi.Register(typeof(OrderModule), typeof(ClientModule), typeof(StockModule), typeof(InPage), typeof(OutPage), typeof(TitledPage), typeof(DetailPage));
         }
 
-        protected BaseModuleForm Tile(string text, BaseForm form)
+        private BaseModuleForm Tile(string text, BaseForm form)
         {
             var module = new BaseModuleForm { Text = text, BaseForm = form, BackgroundImage = new Bitmap(1, 1), SelectedBackgroundImage = new Bitmap(1, 1) };
             GlobalFormConfig.AddBaseModuleForm(module);
             return module;
         }
 
-        protected void ShowMain()
+        private void ShowMain()
         {
-            main = main ?? new ShellMain();
+            main = new ShellMain();
             GlobalFormConfig.ShowAllBaseModuleForm(main.Header);
             main.Show();
             TestUi.Pump(50);
@@ -108,6 +108,7 @@ namespace EvroTec.Util.Winform.Tests.Shell
             }
             main?.Dispose();
             GlobalFormConfig.MainFormInstance = null;
+            GlobalFormConfig.BaseModuleFormList.ForEach(p => p.BaseForm.Dispose());
             GlobalFormConfig.BaseModuleFormList.Clear();
             GlobalFormConfig.FormStateList.Clear();
             if (hadNull)
@@ -115,14 +116,10 @@ namespace EvroTec.Util.Winform.Tests.Shell
                 GlobalFormConfig.AssemblyList.Insert(0, null);
             }
         }
-    }
 
-    public class ShellTests : ShellFixture
-    {
         [Fact]
         public void ModuleTiles_ShowTheirModuleInTheBody()
         {
-            main = new ShellMain();
             BaseModuleForm order = Tile("订单", new OrderModule()), client = Tile("客户", new ClientModule());
             Tile("订单", new ClientModule());
             ShowMain();
@@ -151,7 +148,6 @@ namespace EvroTec.Util.Winform.Tests.Shell
         [Fact]
         public void ShowBaseModuleForm_WithoutModuleOrRegisteredForm_ShowsNothing()
         {
-            main = new ShellMain();
             BaseModuleForm report = Tile("报表", new ReportModule());
             ShowMain();
             Assert.Null(GlobalFormConfig.ShowBaseModuleForm(null));
