@@ -81,6 +81,7 @@ namespace EvroTec.Util.Winform.UserControls
             {
                 GlobalFormConfig.PutLoadingInPanel(menuInfo.PanelBody, menuInfo.Form, menuInfo.ShowStatusBar);
             }
+            menuInfo.Form.StatusBar?.BringToFront();
             menuInfo.Form.LeftMenu_Active(sender, e);
         }
 
