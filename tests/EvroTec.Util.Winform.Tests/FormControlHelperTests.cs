@@ -48,7 +48,7 @@ namespace EvroTec.Util.Winform.Tests
             var txtRemark = new TextBoxX() { Name = "txtRemark" };
             var pnlSearch = new Panel();
             pnlSearch.Controls.Add(txtRemark);
-            using (Form form = ControlUi.Show(chk, txt, cmb, dt, pnlSearch))
+            using (Form form = TestUi.Show(chk, txt, cmb, dt, pnlSearch))
             {
                 FormControlHelper.LoadCombo(cmb, new List<int> { 0, 7 });
 
@@ -79,7 +79,7 @@ namespace EvroTec.Util.Winform.Tests
             var txtPrice = new TextBoxX() { Name = "txtPrice" };
             var chkVip = new CheckBoxX() { Name = "chkVip", Checked = true };
             var cmbCode = new ComboBoxEx() { Name = "cmbCode" };
-            using (Form form = ControlUi.Show(txtPrice, chkVip, cmbCode))
+            using (Form form = TestUi.Show(txtPrice, chkVip, cmbCode))
             {
                 cmbCode.DataSource = new BindingSource(new Dictionary<string, string> { { "A", "Apple" }, { "B", "Banana" } }, null);
                 cmbCode.DisplayMember = "Value";
@@ -125,7 +125,7 @@ namespace EvroTec.Util.Winform.Tests
         {
             var dgv = new DataGridViewComponent() { SelectionMode = DataGridViewSelectionMode.FullRowSelect, AllowUserToAddRows = false };
             dgv.Columns.Add("colId", "Id");
-            using (Form form = ControlUi.Show(dgv))
+            using (Form form = TestUi.Show(dgv))
             {
                 foreach (int id in new[] { 1, 2, 3 })
                 {
@@ -158,7 +158,7 @@ namespace EvroTec.Util.Winform.Tests
             var dgv = new Grid() { AllowUserToAddRows = false, Size = new Size(400, 200) };
             dgv.Columns.Add("colId", "Id");
             dgv.Columns.Add("colImage", "Image");
-            using (Form form = ControlUi.Show(dgv))
+            using (Form form = TestUi.Show(dgv))
             {
                 dgv.Rows.Add(1, "");
                 dgv.Rows.Add(2, "");
@@ -183,7 +183,7 @@ namespace EvroTec.Util.Winform.Tests
         public void LoadCombo_ListsValuesAndSelectsZero_DuplicatesThrow()
         {
             var cmb = new ComboBoxEx();
-            using (ControlUi.Show(cmb))
+            using (TestUi.Show(cmb))
             {
                 FormControlHelper.LoadCombo(cmb, new List<int> { 0, 5, 10 });
                 Assert.Equal(3, cmb.Items.Count);
@@ -196,7 +196,7 @@ namespace EvroTec.Util.Winform.Tests
         public void ShowLabelInfoAndError_ColourTheLabel_AlsoFromAnotherThread()
         {
             var lbl = new LabelX();
-            using (ControlUi.Show(lbl))
+            using (TestUi.Show(lbl))
             {
                 FormControlHelper.ShowLabelInfo(lbl, "saved");
                 Assert.Equal(Color.Green, lbl.ForeColor);

@@ -55,11 +55,6 @@ namespace EvroTec.Util.Winform.Tests.Shell
 
     internal static class Ui
     {
-        public static void Raise(Control control, string onEvent, EventArgs e) =>
-            typeof(Control).GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
-
-        public static void Click(Control control) => Raise(control, "OnClick", EventArgs.Empty);
-
         /// <summary>Hands the next modal window to inspect, then closes it if inspect did not.</summary>
         public static void OnModal(Action<Form> inspect) =>
             TestUi.WhenModalShown(m =>
@@ -128,16 +123,16 @@ namespace EvroTec.Util.Winform.Tests.Shell
             Assert.Equal(new Rectangle(0, 1, 80, 100), order.Panel.Bounds);
             Assert.Equal(new Rectangle(81, 1, 80, 100), client.Panel.Bounds);
 
-            Ui.Click(order.Panel);
+            TestUi.Click(order.Panel);
             OrderModule orderForm = main.Body.Controls.OfType<OrderModule>().Single();
             Assert.True(orderForm.Visible);
-            Ui.Click(client.Panel);
+            TestUi.Click(client.Panel);
             ClientModule clientForm = main.Body.Controls.OfType<ClientModule>().Single();
             Assert.True(clientForm.Visible);
             Assert.False(orderForm.Visible);
             Assert.Same(client.SelectedBackgroundImage, client.Panel.Style.BackgroundImage);
             Assert.Same(order.BackgroundImage, order.Panel.Style.BackgroundImage);
-            Ui.Click(order.Panel);
+            TestUi.Click(order.Panel);
             Assert.Same(orderForm, main.Body.Controls.OfType<OrderModule>().Single());
             Assert.True(orderForm.Visible);
             Assert.False(clientForm.Visible);
@@ -161,11 +156,11 @@ namespace EvroTec.Util.Winform.Tests.Shell
         {
             BaseModuleForm stock = Tile("库存", new StockModule()), order = Tile("订单", new OrderModule());
             ShowMain();
-            Ui.Click(stock.Panel);
+            TestUi.Click(stock.Panel);
             var module = (StockModule)GlobalFormConfig.FormList[typeof(StockModule).FullName];
             MenuInfo inItem = module.MenuControl.MenuList[0], outItem = module.MenuControl.MenuList[1];
 
-            Ui.Click(inItem.Label);
+            TestUi.Click(inItem.Label);
             var inPage = (InPage)inItem.Form;
             Assert.Same(module.PageBody, inPage.Parent);
             Assert.True(inPage.Visible);
@@ -173,7 +168,7 @@ namespace EvroTec.Util.Winform.Tests.Shell
             Assert.Same(module.PageBody, inPage.PictureBoxLoading.Parent);
             Assert.Equal(1, inPage.Activations);
 
-            Ui.Click(outItem.Label);
+            TestUi.Click(outItem.Label);
             var outPage = (OutPage)outItem.Form;
             Assert.True(outPage.Visible);
             Assert.False(inPage.Visible);
@@ -181,8 +176,8 @@ namespace EvroTec.Util.Winform.Tests.Shell
             // Both items' status bars share the bottom panel: the open item's must be the one in view.
             Assert.Same(outPage.StatusBar, module.PageBottom.GetChildAtPoint(new Point(5, 5)));
 
-            Ui.Click(order.Panel);
-            Ui.Click(stock.Panel);
+            TestUi.Click(order.Panel);
+            TestUi.Click(stock.Panel);
             Assert.Equal(2, outPage.Activations);
             Assert.True(outPage.Visible);
             Assert.False(inPage.Visible);

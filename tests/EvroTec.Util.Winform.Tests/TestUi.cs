@@ -2,13 +2,14 @@ using EvroTec.Util.Winform.Forms;
 using System;
 using System.Diagnostics;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 
 namespace EvroTec.Util.Winform.Tests
 {
     /// <summary>
-    /// Message pumping, modal-window closing and form registration shared by the tests.
+    /// Message pumping, modal-window closing, form registration and driving controls, shared by the tests.
     /// </summary>
     internal static class TestUi
     {
@@ -64,6 +65,32 @@ namespace EvroTec.Util.Winform.Tests
                 }
                 GlobalFormConfig.FormList[type.FullName] = null;
             }
+        }
+
+        /// <summary>Shows controls on a form, so that their Load runs.</summary>
+        public static Form Show(params Control[] controls)
+        {
+            Form form = new Form();
+            form.Controls.AddRange(controls);
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        /// <summary>Raises an event through the control's own protected On... method, as user input does.</summary>
+        public static void Raise(Control control, string method, EventArgs e)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+        }
+
+        public static void Click(Control control, EventArgs e = null)
+        {
+            Raise(control, "OnClick", e ?? EventArgs.Empty);
+        }
+
+        public static T Find<T>(Control root, string name) where T : Control
+        {
+            return (T)root.Controls.Find(name, true).Single();
         }
     }
 }

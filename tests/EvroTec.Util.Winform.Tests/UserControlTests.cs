@@ -23,30 +23,30 @@ namespace EvroTec.Util.Winform.Tests
         public void MultiComboBox_InitAllSearchAndSelection()
         {
             var multi = new MultiComboBoxUserControl();
-            using (ControlUi.Show(multi))
+            using (TestUi.Show(multi))
             {
                 Assert.Throws<Exception>(() => multi.InitMultiComboBox(new List<CheckItem> { Item("0", "zero") }));
                 multi.InitMultiComboBox(new List<CheckItem> { Item("1", "Apple", true), Item("2", "Banana"), Item("3", "Cherry", true) });
-                var text = ControlUi.Find<ComboBoxEx>(multi, "cmbValue");
+                var text = TestUi.Find<ComboBoxEx>(multi, "cmbValue");
                 Assert.Equal("Apple，Cherry", text.Text);
 
-                ControlUi.Click(ControlUi.Find<CheckBoxX>(multi, "2"));
-                Assert.True(ControlUi.Find<CheckBoxX>(multi, "0").Checked);
+                TestUi.Click(TestUi.Find<CheckBoxX>(multi, "2"));
+                Assert.True(TestUi.Find<CheckBoxX>(multi, "0").Checked);
                 Assert.Equal(new[] { "1", "2", "3" }, multi.GetSelectedKeyList());
 
-                ControlUi.Click(ControlUi.Find<CheckBoxX>(multi, "0"));
+                TestUi.Click(TestUi.Find<CheckBoxX>(multi, "0"));
                 Assert.Empty(multi.GetSelectedValueList());
                 Assert.Equal("", text.Text);
-                ControlUi.Click(ControlUi.Find<CheckBoxX>(multi, "0"));
+                TestUi.Click(TestUi.Find<CheckBoxX>(multi, "0"));
                 Assert.Equal("全部", text.Text);
 
                 multi.SetSelectedByKey(new List<string> { "1", "2" });
                 Assert.Equal(new[] { "Apple", "Banana" }, multi.GetSelectedValueList());
-                Assert.False(ControlUi.Find<CheckBoxX>(multi, "0").Checked);
+                Assert.False(TestUi.Find<CheckBoxX>(multi, "0").Checked);
 
-                TextBoxX search = ControlUi.Find<Panel>(multi, "pnlItem").Controls.OfType<TextBoxX>().Single();
+                TextBoxX search = TestUi.Find<Panel>(multi, "pnlItem").Controls.OfType<TextBoxX>().Single();
                 search.Text = "an";
-                ControlUi.Raise(search, "OnKeyUp", new KeyEventArgs(Keys.N));
+                TestUi.Raise(search, "OnKeyUp", new KeyEventArgs(Keys.N));
                 Assert.Equal(new[] { "Banana" }, multi.GetCheckBoxItemList().Select(p => p.Value));
             }
         }
@@ -55,7 +55,7 @@ namespace EvroTec.Util.Winform.Tests
         public void MultiSelect_ClickingItemsAndAll_ChangesSelection()
         {
             var multi = new MultiSelectUserControl();
-            using (ControlUi.Show(multi))
+            using (TestUi.Show(multi))
             {
                 List<KeyValueType> reported = null;
                 multi.SelectChangeEvent = list => reported = list;
@@ -63,18 +63,18 @@ namespace EvroTec.Util.Winform.Tests
                 Func<string> selected = () => string.Join(",", multi.GetSelected().Select(p => p.Key));
                 Assert.Equal("1,2", selected());
 
-                ControlUi.Click(ControlUi.Find<LabelX>(multi, "1"));
+                TestUi.Click(TestUi.Find<LabelX>(multi, "1"));
                 Assert.Equal("1", selected());
-                Assert.Equal(GlobalFormConfig.ThemeColor, ControlUi.Find<LabelX>(multi, "1").BackColor);
+                Assert.Equal(GlobalFormConfig.ThemeColor, TestUi.Find<LabelX>(multi, "1").BackColor);
                 Assert.Same(multi.keyValueList, reported);
 
-                ControlUi.Click(ControlUi.Find<LabelX>(multi, "1"));
+                TestUi.Click(TestUi.Find<LabelX>(multi, "1"));
                 Assert.Equal("1,2", selected());
-                ControlUi.Click(ControlUi.Find<LabelX>(multi, "0"));
+                TestUi.Click(TestUi.Find<LabelX>(multi, "0"));
                 Assert.Equal("1,2", selected());
 
-                ControlUi.Click(ControlUi.Find<LabelX>(multi, "2"));
-                ControlUi.Click(ControlUi.Find<LabelX>(multi, "0"));
+                TestUi.Click(TestUi.Find<LabelX>(multi, "2"));
+                TestUi.Click(TestUi.Find<LabelX>(multi, "0"));
                 Assert.Equal("0:1,1:0,2:0", string.Join(",", reported.Select(p => p.Key + ":" + p.Type)));
             }
         }
@@ -84,16 +84,16 @@ namespace EvroTec.Util.Winform.Tests
         {
             var pager = new PaginationUserControl();
             var pagination = new Pagination() { PageIndex = 1, PageSize = 10, TotalCount = 45 };
-            using (ControlUi.Show(pager))
+            using (TestUi.Show(pager))
             {
                 int clicks = 0;
                 pager.paginationClick += (sender, e) => clicks++;
                 pager.InitPagination(pagination);
 
-                ControlUi.Click(ControlUi.Find<FlowLayoutPanel>(pager, "flPnlContainer").Controls.OfType<PaginationLable>().Single(p => p.Text == "3"));
+                TestUi.Click(TestUi.Find<FlowLayoutPanel>(pager, "flPnlContainer").Controls.OfType<PaginationLable>().Single(p => p.Text == "3"));
                 Assert.Equal(3, pagination.PageIndex);
 
-                ControlUi.Find<FlowLayoutPanel>(pager, "flPnlContainer").Controls.OfType<ComboBoxEx>().Single().SelectedIndex = 1;
+                TestUi.Find<FlowLayoutPanel>(pager, "flPnlContainer").Controls.OfType<ComboBoxEx>().Single().SelectedIndex = 1;
                 Assert.Equal(50, pagination.PageSize);
                 Assert.Equal(1, pagination.PageIndex);
                 Assert.Equal(2, clicks);
@@ -111,7 +111,7 @@ namespace EvroTec.Util.Winform.Tests
             {
                 pager.InitPagination(new Pagination() { PageIndex = pageIndex, PageSize = 10, TotalCount = totalCount });
 
-                var labels = ControlUi.Find<FlowLayoutPanel>(pager, "flPnlContainer").Controls.OfType<PaginationLable>().Skip(3);
+                var labels = TestUi.Find<FlowLayoutPanel>(pager, "flPnlContainer").Controls.OfType<PaginationLable>().Skip(3);
                 Assert.Equal(strip, string.Join(" ", labels.Select(p => p.Enabled ? p.Text : "(" + p.Text + ")")));
             }
         }
@@ -120,7 +120,7 @@ namespace EvroTec.Util.Winform.Tests
         public void RadioButton_InitAndClick_ReportCheckedItem()
         {
             var radio = new RadioButtonUserControl();
-            using (ControlUi.Show(radio))
+            using (TestUi.Show(radio))
             {
                 Assert.Equal("选项", radio.GetCheckSelectedItem().Value);
                 CheckItem reported = null;
@@ -129,7 +129,7 @@ namespace EvroTec.Util.Winform.Tests
                 radio.InitRadioButton(new List<CheckItem> { Item("a", "A"), Item("b", "B", true) });
                 Assert.Equal("b", reported.Key);
 
-                ControlUi.Click(ControlUi.Find<RadioButton>(radio, "a"));
+                TestUi.Click(TestUi.Find<RadioButton>(radio, "a"));
                 Assert.Equal("a", reported.Key);
                 Assert.Equal("a", radio.GetCheckSelectedItem().Key);
                 Assert.Equal(2, radio.GetCheckItemList().Count);
@@ -140,7 +140,7 @@ namespace EvroTec.Util.Winform.Tests
         public void SingleComboBox_ShowsValues_ClickOrDeleteAtRightEdge_ShowHide()
         {
             var single = new SingleComboBoxUserControl();
-            using (ControlUi.Show(single))
+            using (TestUi.Show(single))
             {
                 Assert.False(single.Visible);
                 CheckItem clicked = null, deleted = null;
@@ -150,46 +150,17 @@ namespace EvroTec.Util.Winform.Tests
                 single.SingleComboBoxShow();
                 Assert.True(single.Visible);
 
-                LabelX label = ControlUi.Find<LabelX>(single, "2");
+                LabelX label = TestUi.Find<LabelX>(single, "2");
                 Assert.Equal("Banana", label.Text);
-                ControlUi.Click(label, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                TestUi.Click(label, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
                 Assert.Equal("2", clicked.Key);
                 Assert.Null(deleted);
-                ControlUi.Click(label, new MouseEventArgs(MouseButtons.Left, 1, label.Width - 5, 5, 0));
+                TestUi.Click(label, new MouseEventArgs(MouseButtons.Left, 1, label.Width - 5, 5, 0));
                 Assert.Equal("2", deleted.Key);
 
                 single.SingleComboBoxHide();
                 Assert.False(single.Visible);
             }
-        }
-    }
-
-    /// <summary>Shows controls on a form and drives them through their own event methods.</summary>
-    internal static class ControlUi
-    {
-        public static Form Show(params Control[] controls)
-        {
-            Form form = new Form();
-            form.Controls.AddRange(controls);
-            form.Show();
-            Application.DoEvents();
-            return form;
-        }
-
-        /// <summary>Raises an event through the control's own protected On... method, as user input does.</summary>
-        public static void Raise(Control control, string method, EventArgs e)
-        {
-            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
-        }
-
-        public static void Click(Control control, EventArgs e = null)
-        {
-            Raise(control, "OnClick", e ?? EventArgs.Empty);
-        }
-
-        public static T Find<T>(Control root, string name) where T : Control
-        {
-            return (T)root.Controls.Find(name, true).Single();
         }
     }
 }

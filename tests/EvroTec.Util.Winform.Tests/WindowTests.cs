@@ -33,29 +33,29 @@ namespace EvroTec.Util.Winform.Tests.Shell
             form.Show();
             form.Location = new Point(100, 100);
             TestUi.Pump(50);
-            Ui.Raise(form.pnlHeader, "OnMouseDown", Mouse(10, 10));
-            Ui.Raise(form.pnlHeader, "OnMouseMove", Mouse(60, 30));
+            TestUi.Raise(form.pnlHeader, "OnMouseDown", Mouse(10, 10));
+            TestUi.Raise(form.pnlHeader, "OnMouseMove", Mouse(60, 30));
             Assert.Equal(new Point(150, 120), form.Location);
-            Ui.Raise(form.pnlHeader, "OnMouseUp", Mouse(60, 30));
-            Ui.Raise(form.pnlHeader, "OnMouseMove", Mouse(90, 90));
-            Ui.Raise(form.pnlHeader, "OnMouseDown", Mouse(10, 10, MouseButtons.Right));
-            Ui.Raise(form.pnlHeader, "OnMouseMove", Mouse(90, 90));
+            TestUi.Raise(form.pnlHeader, "OnMouseUp", Mouse(60, 30));
+            TestUi.Raise(form.pnlHeader, "OnMouseMove", Mouse(90, 90));
+            TestUi.Raise(form.pnlHeader, "OnMouseDown", Mouse(10, 10, MouseButtons.Right));
+            TestUi.Raise(form.pnlHeader, "OnMouseMove", Mouse(90, 90));
             Assert.Equal(new Point(150, 120), form.Location);
-            Ui.Click(form.Controls.Find("pnlClose", true).Single());
+            TestUi.Click(form.Controls.Find("pnlClose", true).Single());
             Assert.True(form.IsDisposed);
 
             // Xvfb has no window manager to maximise a shown window, so the window state is toggled before showing.
             using (var unshown = new TitleForm())
             {
-                Ui.Raise(unshown.lblTitle, "OnMouseDoubleClick", Mouse(1, 1));
+                TestUi.Raise(unshown.lblTitle, "OnMouseDoubleClick", Mouse(1, 1));
                 Assert.Equal(FormWindowState.Maximized, unshown.WindowState);
-                Ui.Raise(unshown.pnlHeader, "OnMouseDown", Mouse(10, 10));
-                Ui.Raise(unshown.pnlHeader, "OnMouseMove", Mouse(60, 30));
+                TestUi.Raise(unshown.pnlHeader, "OnMouseDown", Mouse(10, 10));
+                TestUi.Raise(unshown.pnlHeader, "OnMouseMove", Mouse(60, 30));
                 Assert.Equal(Point.Empty, unshown.Location);
-                Ui.Click(unshown.pnlMax);
+                TestUi.Click(unshown.pnlMax);
                 Assert.Equal(FormWindowState.Normal, unshown.WindowState);
                 unshown.MaxEnabled = false;
-                Ui.Raise(unshown.pnlHeader, "OnMouseDoubleClick", Mouse(1, 1));
+                TestUi.Raise(unshown.pnlHeader, "OnMouseDoubleClick", Mouse(1, 1));
                 Assert.Equal(FormWindowState.Normal, unshown.WindowState);
             }
         }
@@ -117,7 +117,7 @@ namespace EvroTec.Util.Winform.Tests.Shell
                 TestUi.Pump(50);
                 Assert.Equal("多行文本输入", untitled.lblTitle.Text);
                 Assert.Equal("", untitled.Controls.Find("txtInfo", true).Single().Text);
-                Ui.Click(untitled.Controls.Find("pnlClose", true).Single());
+                TestUi.Click(untitled.Controls.Find("pnlClose", true).Single());
                 Assert.Equal("新备注", saved);
             }
         }
