@@ -73,13 +73,14 @@ namespace EvroTec.Util.Winform.UserControls
                 menuInfo.Form.TopLevel = false;
             }
             GlobalFormConfig.ChangePanelBodyFormParent(menuInfo);
-            if (isNewForm && menuInfo.ShowStatusBar)
+            if (isNewForm)
             {
+                // PutStatusBarInPanel places a status bar only when ShowStatusBar is set.
                 GlobalFormConfig.PutStatusBarInPanel(menuInfo.PanelBody, menuInfo.Form, menuInfo.PanelBodyBottom, menuInfo.ShowStatusBar);
-            }
-            if (isNewForm && menuInfo.ShowLoading)
-            {
-                GlobalFormConfig.PutLoadingInPanel(menuInfo.PanelBody, menuInfo.Form, menuInfo.ShowStatusBar);
+                if (menuInfo.ShowLoading)
+                {
+                    GlobalFormConfig.PutLoadingInPanel(menuInfo.PanelBody, menuInfo.Form, menuInfo.ShowStatusBar);
+                }
             }
             menuInfo.Form.StatusBar?.BringToFront();
             menuInfo.Form.LeftMenu_Active(sender, e);

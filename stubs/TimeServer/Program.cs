@@ -15,7 +15,7 @@ namespace TimeServer
             HttpListener listener = new HttpListener();
             listener.Prefixes.Add($"http://127.0.0.1:{int.Parse(args[0])}/");
             listener.Start();
-            Console.WriteLine("time server on " + listener.Prefixes.Count + " prefix, path " + EvroTecGlobalConfig.BaseApiConfig.Time);
+            Console.WriteLine($"time server: http://127.0.0.1:{args[0]}{EvroTecGlobalConfig.BaseApiConfig.Time}");
             while (true)
             {
                 HttpListenerContext context = listener.GetContext();
