@@ -68,11 +68,13 @@ namespace EvroTec.Util.Winform.UserComponents
     public class DataGridViewComponent : DataGridView
     {
         /// <summary>
-        /// 列左边缘的横坐标
+        /// 列右边缘的横坐标（所在窗体的客户区坐标），缩略图显示在列的右侧
         /// </summary>
         public int GetColumnLocation(int columnIndex)
         {
-            return GetColumnDisplayRectangle(columnIndex, false).X;
+            Point right = new Point(GetColumnDisplayRectangle(columnIndex, false).Right, 0);
+            Form form = FindForm();
+            return form == null ? right.X : form.PointToClient(PointToScreen(right)).X;
         }
     }
 }

@@ -42,17 +42,18 @@ namespace DevComponents.DotNetBar
             Rectangle textBounds = ClientRectangle;
             if (!string.IsNullOrEmpty(Symbol))
             {
-                int width = Math.Min(Width, Height);
-                Rectangle symbolBounds = new Rectangle(ImagePosition == eImagePosition.Right ? Width - width : 0, 0, width, Height);
+                // The symbol sits flush against the edge that ImagePosition names, in a box as wide as the glyph.
                 using (Font font = new Font(Font.FontFamily, SymbolSize > 0 ? SymbolSize : Font.Size))
                 {
-                    TextRenderer.DrawText(e.Graphics, Symbol, font, symbolBounds, SymbolColor.IsEmpty ? ForeColor : SymbolColor,
-                        TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
-                }
-                textBounds.Width -= width;
-                if (ImagePosition != eImagePosition.Right)
-                {
-                    textBounds.X += width;
+                    TextFormatFlags symbolFlags = TextFormatFlags.NoPadding | TextFormatFlags.VerticalCenter;
+                    int width = TextRenderer.MeasureText(e.Graphics, Symbol, font, Size, symbolFlags).Width;
+                    Rectangle symbolBounds = new Rectangle(ImagePosition == eImagePosition.Right ? Width - width : 0, 0, width, Height);
+                    TextRenderer.DrawText(e.Graphics, Symbol, font, symbolBounds, SymbolColor.IsEmpty ? ForeColor : SymbolColor, symbolFlags);
+                    textBounds.Width -= width;
+                    if (ImagePosition != eImagePosition.Right)
+                    {
+                        textBounds.X += width;
+                    }
                 }
             }
             TextFormatFlags flags = TextLineAlignment == StringAlignment.Near ? TextFormatFlags.Top
@@ -128,7 +129,52 @@ namespace DevComponents.DotNetBar.Controls
 
 namespace DevComponents.Editors.DateTimeAdv
 {
+    /// <summary>
+    /// A DateTimePicker that takes any DateTime: one it cannot show (DateTime.MinValue is the empty value)
+    /// leaves the field blank, and Value gives it back until a date is set or picked.
+    /// </summary>
     public class DateTimeInput : DateTimePicker
     {
+        private DateTime? unshownValue;
+        private DateTimePickerFormat shownFormat;
+        private string shownCustomFormat;
+
+        public new DateTime Value
+        {
+            get { return unshownValue ?? base.Value; }
+            set
+            {
+                if (value >= MinDate && value <= MaxDate)
+                {
+                    ShowValue();
+                    base.Value = value;
+                    return;
+                }
+                if (unshownValue == null)
+                {
+                    shownFormat = Format;
+                    shownCustomFormat = CustomFormat;
+                    Format = DateTimePickerFormat.Custom;
+                    CustomFormat = " ";
+                }
+                unshownValue = value;
+            }
+        }
+
+        protected override void OnValueChanged(EventArgs eventargs)
+        {
+            ShowValue();
+            base.OnValueChanged(eventargs);
+        }
+
+        private void ShowValue()
+        {
+            if (unshownValue != null)
+            {
+                unshownValue = null;
+                Format = shownFormat;
+                CustomFormat = shownCustomFormat;
+            }
+        }
     }
 }

@@ -70,6 +70,12 @@ namespace EvroTec.Util.Winform.Tests
                 Assert.Equal(0, dto.DeptId);
                 Assert.Equal(new DateTime(2000, 1, 2), dto.BirthDay);
                 Assert.Equal("kept", dto.Remark);
+
+                // An unset date leaves the field empty and reads back unset.
+                FormControlHelper.SetFormControlData(form, new Dto());
+                Assert.Equal(DateTime.MinValue, dt.Value);
+                FormControlHelper.GetFormControlData(form, dto);
+                Assert.Equal(DateTime.MinValue, dto.BirthDay);
             }
         }
 
@@ -148,14 +154,14 @@ namespace EvroTec.Util.Winform.Tests
         }
 
         [Fact]
-        public void ThumbnailPreview_ShowsImageOfHoveredRow_HidesOnLeave()
+        public void ThumbnailPreview_ShowsImageOfHoveredRowBesideTheCell_HidesOnLeave()
         {
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".png");
             using (var bitmap = new Bitmap(20, 20))
             {
                 bitmap.Save(path, ImageFormat.Png);
             }
-            var dgv = new Grid() { AllowUserToAddRows = false, Size = new Size(400, 200) };
+            var dgv = new Grid() { AllowUserToAddRows = false, Location = new Point(30, 20), Size = new Size(400, 200) };
             dgv.Columns.Add("colId", "Id");
             dgv.Columns.Add("colImage", "Image");
             using (Form form = TestUi.Show(dgv))
@@ -171,7 +177,10 @@ namespace EvroTec.Util.Winform.Tests
                 dgv.Hover(1, 1);
                 Assert.True(panel.Visible);
                 Assert.NotNull(panel.Controls.OfType<PictureBox>().Single().Image);
+                dgv.Hover(1, 1);
                 Assert.Equal(new long[] { 1, 2 }, asked);
+                Rectangle cell = form.RectangleToClient(dgv.RectangleToScreen(dgv.GetCellDisplayRectangle(1, 1, false)));
+                Assert.Equal(cell.Right, panel.Left);
 
                 dgv.LeaveCell(1, 1);
                 Assert.False(panel.Visible);
