@@ -130,7 +130,7 @@ namespace EvroTec.Util.Winform.Forms
 
         /// <summary>
         /// Registers the entry assembly plus every file in the application folder whose path
-        /// contains "EvroTec.Util.Winform.Business" and ".dll". Only types whose direct base is
+        /// contains "EvroTec.Util.Winform.Business" and ends in ".dll". Only types whose direct base is
         /// BaseForm or BaseTitleForm are registered, with a null value so instances are created
         /// lazily. Deeper subclasses are not registered.
         /// </summary>
@@ -139,7 +139,7 @@ namespace EvroTec.Util.Winform.Forms
             try
             {
                 AssemblyList.Add(Assembly.GetEntryAssembly());
-                var files = Directory.GetFiles(FileHelper.GetApplicationDir()).Where(p => p.Contains("EvroTec.Util.Winform.Business") && p.Contains(".dll"));
+                var files = Directory.GetFiles(FileHelper.GetApplicationDir()).Where(p => p.Contains("EvroTec.Util.Winform.Business") && p.EndsWith(".dll"));
                 foreach (var file in files)
                 {
                     var assembly = Assembly.Load(Path.GetFileNameWithoutExtension(Path.GetFileName(file)));
@@ -178,8 +178,12 @@ namespace EvroTec.Util.Winform.Forms
             {
                 Size formSize = form.Size;
                 // The packed lParam splits into x (low word) and y (high word).
+                // WM_NCHITTEST gives a screen point; WM_MOUSEMOVE already gives a client point.
                 Point mousePoint = new Point(m.LParam.ToInt32());
-                mousePoint = form.PointToClient(mousePoint);
+                if (m.Msg == 0x0084)
+                {
+                    mousePoint = form.PointToClient(mousePoint);
+                }
                 // Corners are 10x10 and edges fill the space between them, so the rectangles never
                 // overlap and order does not matter. Example for an 800x600 form: bottom-right is
                 // (790,590,10,10) and the right edge is (790,10,10,580).

@@ -7,6 +7,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Reflection.Emit;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -78,6 +79,40 @@ namespace EvroTec.Util.Winform.Tests.Shell
             ui.Start();
             Assert.True(ui.Join(10000) && wentOn);
             Assert.Contains(marker, LogText());
+        }
+
+        [Fact]
+        public void FormRegistration_LoadsBusinessAssembly_BesideItsConfigFile()
+        {
+            // An application folder of its own, holding a business module with a form and the module's .dll.config.
+            string dir = Path.Combine(Path.GetTempPath(), "evrotec-business-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            foreach (string file in Directory.GetFiles(FileHelper.GetApplicationDir(), "*.dll"))
+            {
+                File.Copy(file, Path.Combine(dir, Path.GetFileName(file)));
+            }
+            var name = new AssemblyName("EvroTec.Util.Winform.Business.Orders");
+            AssemblyBuilder business = AppDomain.CurrentDomain.DefineDynamicAssembly(name, AssemblyBuilderAccess.Save, dir);
+            business.DefineDynamicModule(name.Name, name.Name + ".dll").DefineType("Orders.OrderForm", TypeAttributes.Public, typeof(Forms.BaseForm)).CreateType();
+            business.Save(name.Name + ".dll");
+            File.WriteAllText(Path.Combine(dir, name.Name + ".dll.config"), "<configuration />");
+
+            AppDomain domain = AppDomain.CreateDomain("business", null, new AppDomainSetup { ApplicationBase = dir });
+            try
+            {
+                domain.DoCallBack(ReadRegisteredForms);
+                Assert.Contains("Orders.OrderForm", (string[])domain.GetData("forms"));
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+                Directory.Delete(dir, true);
+            }
+        }
+
+        private static void ReadRegisteredForms()
+        {
+            AppDomain.CurrentDomain.SetData("forms", Forms.GlobalFormConfig.FormList.Keys.ToArray());
         }
 
         [Fact]
