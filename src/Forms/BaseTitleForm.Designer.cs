@@ -233,7 +233,7 @@ namespace EvroTec.Util.Winform.Forms
             this.pnlMin.CanvasColor = System.Drawing.SystemColors.Control;
             this.pnlMin.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.pnlMin.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.pnlMin.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.pnlMin.DialogResult = System.Windows.Forms.DialogResult.None;
             this.pnlMin.DisabledBackColor = System.Drawing.Color.Empty;
             this.pnlMin.Location = new System.Drawing.Point(476, 12);
             this.pnlMin.Name = "pnlMin";
@@ -331,7 +331,7 @@ namespace EvroTec.Util.Winform.Forms
             this.Margin = new System.Windows.Forms.Padding(3, 6, 3, 6);
             this.Name = "BaseTitleForm";
             this.Padding = new System.Windows.Forms.Padding(1);
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "BaseTitleForm";
             this.Load += new System.EventHandler(this.BaseTitleForm_Load);
             this.pnlHeader.ResumeLayout(false);
