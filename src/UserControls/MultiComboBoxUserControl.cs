@@ -182,17 +182,22 @@ namespace EvroTec.Util.Winform.UserControls
             pnlItem.Margin = new Padding(0);
             pnlItem.Padding = new Padding(0);
 
-            // Clears earlier items and the earlier search box so that calling again does not stack
-            // them.
-            pnlItem.Controls.Clear();
             // Key "0" is reserved for the "全部" checkbox, which the change handler and
             // AutoSelectOrUnselectAll find by that name.
             if (list.Where(p => p.Key == "0").Any())
             {
                 throw new Exception("Key的值不能含有0");
             }
+            // Clears and disposes earlier items and the earlier search box so that calling again
+            // does not stack them.
+            foreach (Control control in pnlItem.Controls.Cast<Control>().ToList())
+            {
+                control.Dispose();
+            }
+            pnlItem.Controls.Clear();
             checkBoxItemList.Clear();
-            checkBoxItemList.AddRange(list);
+            // Copies, so that the ticks kept here across a search leave the caller's items alone.
+            checkBoxItemList.AddRange(list.Select(p => new CheckItem { Key = p.Key, Value = p.Value, Checked = p.Checked }));
 
             // Computed before "全部" is added. An empty list counts as all selected, so the text
             // becomes "全部".
@@ -215,9 +220,10 @@ namespace EvroTec.Util.Winform.UserControls
                 controlIndex = 1;
             }
             //全选
+            list = list.ToList();
             list.Insert(0, new CheckItem { Key = "0", Value = "全部", Checked = isSelectedAll });
-            // The "全部" entry is inserted into the caller's own list. checkBoxItemList was filled
-            // before this, so it holds only the real items.
+            // The "全部" entry is inserted into a copy, so the caller's list is left as it was.
+            // checkBoxItemList was filled before this, so it holds only the real items.
             for (int i = 0; i < list.Count; i++)
             {
                 DevComponents.DotNetBar.Controls.CheckBoxX item = new DevComponents.DotNetBar.Controls.CheckBoxX();
@@ -258,8 +264,10 @@ namespace EvroTec.Util.Winform.UserControls
         /// <returns></returns>
         public List<CheckItem> GetCheckBoxItemList()
         {
-            // Reads the boxes now in pnlItem, so after a search only matching items are returned.
-            return FormControlHelper.GetCheckItemList(pnlItem).Where(p => p.Key != "0").ToList();
+            // Every item: a shown box gives its tick, an item hidden by a search the tick it had
+            // when the search hid it.
+            var shownList = FormControlHelper.GetCheckItemList(pnlItem);
+            return checkBoxItemList.Select(p => shownList.FirstOrDefault(q => q.Key == p.Key) ?? p).ToList();
         }
 
         /// <summary>
@@ -298,18 +306,20 @@ namespace EvroTec.Util.Winform.UserControls
         public void SetSelectedByKey(List<string> keyList)
         {
             var list = FormControlHelper.GetChildControl<DevComponents.DotNetBar.Controls.CheckBoxX>(pnlItem);
-            // Returns unchanged when every item key, that is every box except "全部", is in keyList.
+            // Checks every box, "全部" included, when every item key, that is every box except
+            // "全部", is in keyList.
             if (list.Select(p => p.Name).ToList().Where(p => keyList.Contains(p)).Count() == list.Count - 1)
             {
+                SelectOrUnselectAll(true);
                 return;
             }
-            // Only unchecks; boxes whose key is listed keep their current state. The "全部" box is
+            // Checks the boxes whose key is listed and unchecks the rest. The "全部" box is
             // skipped: unchecking it would uncheck every box, and it follows the items anyway.
             foreach (DevComponents.DotNetBar.Controls.CheckBoxX checkBox in list)
             {
-                if (checkBox.Name != "0" && !keyList.Where(p => p == checkBox.Name).Any())
+                if (checkBox.Name != "0")
                 {
-                    checkBox.Checked = false;
+                    checkBox.Checked = keyList.Contains(checkBox.Name);
                 }
             }
         }
@@ -324,20 +334,22 @@ namespace EvroTec.Util.Winform.UserControls
             foreach (DevComponents.DotNetBar.Controls.CheckBoxX checkBox in checkBoxs)
             {
                 // Only checkboxes are removed; the search box stays. The loop walks a separate
-                // list, so removing from pnlItem.Controls inside it is allowed.
+                // list, so removing from pnlItem.Controls inside it is allowed. The box's tick is
+                // kept on its item first.
+                checkBoxItemList.Where(p => p.Key == checkBox.Name).ToList().ForEach(p => p.Checked = checkBox.Checked);
                 pnlItem.Controls.Remove(checkBox);
+                checkBox.Dispose();
             }
 
             //全选
-            list.Insert(0, new CheckItem { Key = "0", Value = "全部" });
+            list.Insert(0, new CheckItem { Key = "0", Value = "全部", Checked = checkBoxItemList.All(p => p.Checked) });
             for (int i = 0; i < list.Count; i++)
             {
                 DevComponents.DotNetBar.Controls.CheckBoxX item = new DevComponents.DotNetBar.Controls.CheckBoxX();
                 item.Name = list[i].Key;
                 item.Text = list[i].Value;
-                // Every rebuilt box, "全部" included, starts checked; ticks made before the search
-                // are not carried over.
-                item.Checked = true;
+                // Every rebuilt box keeps its item's tick; "全部" is checked when every item is.
+                item.Checked = list[i].Checked;
                 item.FocusCuesEnabled = false;
                 item.MouseHover += new System.EventHandler(this.CheckBox_MouseHover);
                 item.MouseLeave += new System.EventHandler(this.CheckBox_MouseLeave);
@@ -400,8 +412,7 @@ namespace EvroTec.Util.Winform.UserControls
                 // Detached so that setting the "全部" box does not run SelectOrUnselectAll and
                 // overwrite every item.
                 allCheckBox.CheckedChanged -= CheckBox_CheckedChanged;
-                // Compares against the full item list but counts only the boxes now in pnlItem, so
-                // while a search hides items the "全部" box stays unchecked.
+                // Compares against the full item list, counting the items a search hides too.
                 if (selectedList.Count == checkBoxItemList.Count)
                 {
                     allCheckBox.Checked = true;

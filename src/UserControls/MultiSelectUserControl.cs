@@ -60,8 +60,16 @@ namespace EvroTec.Util.Winform.UserControls
             var labelWidth = 60;
             this.keyValueList = keyValueList;
             // The "全部" entry is inserted with Type 1 into the caller's list, which this control
-            // keeps and edits. Type 1 means selected, 0 not selected.
+            // keeps and edits; one inserted by an earlier call is replaced. Type 1 means selected,
+            // 0 not selected.
+            this.keyValueList.RemoveAll(p => p.Key == "0");
             this.keyValueList.Insert(0, new KeyValueType { Key = "0", Value = "全部", Type = 1 });
+            // The old labels are disposed with the fonts they were given.
+            foreach (Control control in flpContainer.Controls.Cast<Control>().ToList())
+            {
+                control.Dispose();
+                control.Font.Dispose();
+            }
             flpContainer.Controls.Clear();
             for (var i = 0; i < keyValueList.Count; i++)
             {

@@ -111,7 +111,11 @@ namespace EvroTec.Util.Winform.UserControls
             // object the caller passed in.
             this.pagination = pagination;
             // The whole strip is rebuilt on every call, so the caller calls this again after each
-            // page change to redraw.
+            // page change to redraw. The old labels and combo box are disposed.
+            foreach (Control control in flPnlContainer.Controls.Cast<Control>().ToList())
+            {
+                control.Dispose();
+            }
             flPnlContainer.Controls.Clear();
 
             var lblTotalCount = new PaginationLable();

@@ -27,10 +27,14 @@ namespace EvroTec.Util.Winform.UserControls
 
         /// <summary>
         /// Placeholder shown until the caller supplies real options. Load runs when the control is
-        /// first shown, so a list set before then is replaced by this one.
+        /// first shown; a list set before then is kept.
         /// </summary>
         private void RadioButtonUserControl_Load(object sender, EventArgs e)
         {
+            if (this.checkItemList.Any())
+            {
+                return;
+            }
             var checkItem1 = new CheckItem()
             {
                 Key = "0",
@@ -42,8 +46,13 @@ namespace EvroTec.Util.Winform.UserControls
 
         public void InitRadioButton(List<CheckItem> list)
         {
-            // Clears both the item list and the buttons so repeated calls do not stack up options.
+            // Clears both the item list and the buttons, disposing the buttons, so repeated calls do
+            // not stack up options.
             this.checkItemList.Clear();
+            foreach (Control control in this.flPnlContainer.Controls.Cast<Control>().ToList())
+            {
+                control.Dispose();
+            }
             this.flPnlContainer.Controls.Clear();
             for (int i = 0; i < list.Count; i++)
             {

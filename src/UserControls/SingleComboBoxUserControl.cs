@@ -133,13 +133,17 @@ namespace EvroTec.Util.Winform.UserControls
             this.pnlItem.Margin = new Padding(0);
             this.pnlItem.Padding = new Padding(0);
 
-            this.pnlItem.Controls.Clear();
-
             // A Key of "0" is rejected with an exception before any state is changed in the list.
             if (list.Where(p => p.Key == "0").Any())
             {
                 throw new Exception("Key的值不能含有0");
             }
+
+            foreach (Control control in this.pnlItem.Controls.Cast<Control>().ToList())
+            {
+                control.Dispose();
+            }
+            this.pnlItem.Controls.Clear();
 
             // The list is replaced rather than appended, matching the cleared label panel.
             checkBoxItemList.Clear();

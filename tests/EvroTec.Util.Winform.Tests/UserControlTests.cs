@@ -26,7 +26,10 @@ namespace EvroTec.Util.Winform.Tests
             using (TestUi.Show(multi))
             {
                 Assert.Throws<Exception>(() => multi.InitMultiComboBox(new List<CheckItem> { Item("0", "zero") }));
-                multi.InitMultiComboBox(new List<CheckItem> { Item("1", "Apple", true), Item("2", "Banana"), Item("3", "Cherry", true) });
+                var items = new List<CheckItem> { Item("1", "Apple", true), Item("2", "Banana"), Item("3", "Cherry", true) };
+                multi.InitMultiComboBox(items);
+                multi.InitMultiComboBox(items);
+                Assert.Equal(3, items.Count);
                 var text = TestUi.Find<ComboBoxEx>(multi, "cmbValue");
                 Assert.Equal("Apple，Cherry", text.Text);
 
@@ -43,11 +46,17 @@ namespace EvroTec.Util.Winform.Tests
                 multi.SetSelectedByKey(new List<string> { "1", "2" });
                 Assert.Equal(new[] { "Apple", "Banana" }, multi.GetSelectedValueList());
                 Assert.False(TestUi.Find<CheckBoxX>(multi, "0").Checked);
+                multi.SetSelectedByKey(new List<string> { "3" });
+                Assert.Equal(new[] { "Cherry" }, multi.GetSelectedValueList());
 
+                // A search keeps every tick, also of the items it hides.
                 TextBoxX search = TestUi.Find<Panel>(multi, "pnlItem").Controls.OfType<TextBoxX>().Single();
                 search.Text = "an";
                 TestUi.Raise(search, "OnKeyUp", new KeyEventArgs(Keys.N));
-                Assert.Equal(new[] { "Banana" }, multi.GetCheckBoxItemList().Select(p => p.Value));
+                Assert.Equal(new[] { "Banana" }, TestUi.Find<Panel>(multi, "pnlItem").Controls.OfType<CheckBoxX>().Where(p => p.Name != "0").Select(p => p.Text));
+                Assert.False(TestUi.Find<CheckBoxX>(multi, "2").Checked);
+                Assert.Equal(new[] { "Apple", "Banana", "Cherry" }, multi.GetCheckBoxItemList().Select(p => p.Value));
+                Assert.Equal(new[] { "Cherry" }, multi.GetSelectedValueList());
             }
         }
 
@@ -87,11 +96,14 @@ namespace EvroTec.Util.Winform.Tests
             using (TestUi.Show(pager))
             {
                 int clicks = 0;
-                pager.paginationClick += (sender, e) => clicks++;
+                // Redrawn after every page change, as the caller is to do.
+                pager.paginationClick += (sender, e) => { clicks++; pager.InitPagination(pagination); };
                 pager.InitPagination(pagination);
 
-                TestUi.Click(TestUi.Find<FlowLayoutPanel>(pager, "flPnlContainer").Controls.OfType<PaginationLable>().Single(p => p.Text == "3"));
+                PaginationLable page3 = TestUi.Find<FlowLayoutPanel>(pager, "flPnlContainer").Controls.OfType<PaginationLable>().Single(p => p.Text == "3");
+                TestUi.Click(page3);
                 Assert.Equal(3, pagination.PageIndex);
+                Assert.True(page3.IsDisposed);
 
                 TestUi.Find<FlowLayoutPanel>(pager, "flPnlContainer").Controls.OfType<ComboBoxEx>().Single().SelectedIndex = 1;
                 Assert.Equal(50, pagination.PageSize);
@@ -133,6 +145,13 @@ namespace EvroTec.Util.Winform.Tests
                 Assert.Equal("a", reported.Key);
                 Assert.Equal("a", radio.GetCheckSelectedItem().Key);
                 Assert.Equal(2, radio.GetCheckItemList().Count);
+            }
+
+            var initialised = new RadioButtonUserControl();
+            initialised.InitRadioButton(new List<CheckItem> { Item("a", "A"), Item("b", "B", true) });
+            using (TestUi.Show(initialised))
+            {
+                Assert.Equal("b", initialised.GetCheckSelectedItem().Key);
             }
         }
 
