@@ -555,6 +555,9 @@ namespace EvroTec.Util.Winform.Helper
                 // The thumbnail is scaled to the picture box, 2 pixels smaller than the panel on
                 // each axis so the border stays visible.
                 var image = fullImage.GetThumbnailImage(picImage.Width, picImage.Height, () => { return false; }, IntPtr.Zero);
+                // The full image and the previous thumbnail are no longer needed.
+                fullImage.Dispose();
+                picImage.Image?.Dispose();
                 picImage.Image = image;
                 pnlImage.Visible = true;
             }
