@@ -469,14 +469,14 @@ namespace EvroTec.Util.Winform.Helper
 
             // Dictionary.Add throws on duplicate entries in list, so list must hold distinct
             // values.
-            Dictionary<int, int> DataSource = new Dictionary<int, int>();
+            Dictionary<int, int> dataSource = new Dictionary<int, int>();
 
             foreach (var item in list)
             {
-                DataSource.Add(item, item);
+                dataSource.Add(item, item);
             }
 
-            cmb.DataSource = new BindingSource(DataSource, null);
+            cmb.DataSource = new BindingSource(dataSource, null);
             cmb.DisplayMember = "Value";
             cmb.ValueMember = "Key";
             // The selection is 0, which matches an entry only when list contains 0.
@@ -547,7 +547,7 @@ namespace EvroTec.Util.Winform.Helper
             pnlImage.Location = new Point
             {
                 X = locationX,
-                Y = GetThumbnailLocationX(form, pnlImage.Height)
+                Y = GetThumbnailLocationY(form, pnlImage.Height)
             };
             if (File.Exists(imagePath))
             {
@@ -568,9 +568,9 @@ namespace EvroTec.Util.Winform.Helper
         /// </summary>
         /// <param name="form">当前窗口</param>
         /// <param name="imageHeight">图片高度</param>
-        private static int GetThumbnailLocationX(Form form, int imageHeight)
+        private static int GetThumbnailLocationY(Form form, int imageHeight)
         {
-            int locationX = 0;
+            int locationY = 0;
             // Centres the panel on the cursor: with height 399 and cursor Y 300 it gives 300 - 199
             // = 101. Near the bottom it is clamped to form height minus panel height, and near the
             // top it is 0.
@@ -579,17 +579,17 @@ namespace EvroTec.Util.Winform.Helper
             //如果鼠标的Y坐标小于图片高度的一半时，Y坐标设置为0 让容器置于窗体顶端
             if (form.PointToClient(Cursor.Position).Y < imageHalfHeight)
             {
-                locationX = 0;
+                locationY = 0;
             }
             else
             {
-                locationX = (form.PointToClient(Cursor.Position).Y - imageHalfHeight);
+                locationY = (form.PointToClient(Cursor.Position).Y - imageHalfHeight);
 
                 //如果超出界限移动位置，防止图片显示不完全
-                if (locationX + imageHeight > form.Size.Height)
-                    locationX = form.Size.Height - imageHeight;
+                if (locationY + imageHeight > form.Size.Height)
+                    locationY = form.Size.Height - imageHeight;
             }
-            return locationX;
+            return locationY;
         }
         #endregion
     }

@@ -42,7 +42,7 @@ namespace EvroTec.Util.Winform.UserControls
         /// <summary>
         /// 上一页下一页标签的宽
         /// </summary>
-        int LastAndNextPageLabelWidth = 60;
+        int PreviousAndNextPageLabelWidth = 60;
         #endregion
 
         #region 构造函数
@@ -129,7 +129,7 @@ namespace EvroTec.Util.Winform.UserControls
 
             var lblPageEachCount = new PaginationLable();
             lblPageEachCount.Text = "每页显示";
-            lblPageEachCount.Size = new Size(this.LastAndNextPageLabelWidth, this.PageLabelHeight);
+            lblPageEachCount.Size = new Size(this.PreviousAndNextPageLabelWidth, this.PageLabelHeight);
             this.flPnlContainer.Controls.Add(lblPageEachCount);
 
             var cmbEachPage = new ComboBoxEx();
@@ -167,12 +167,12 @@ namespace EvroTec.Util.Winform.UserControls
             {
                 // Tagged PageIndex - 1; on page 1 that is 0, and the label is disabled further
                 // down so that value is never used.
-                PaginationLable lblLastPage = new PaginationLable(pagination, pagination.PageIndex - 1);
-                lblLastPage.Click += new EventHandler(Lbl_Click);
-                lblLastPage.Text = "上一页";
-                lblLastPage.Size = new Size(this.LastAndNextPageLabelWidth, this.PageLabelHeight);
-                lblLastPage.BorderStyle = BorderStyle.FixedSingle;
-                this.flPnlContainer.Controls.Add(lblLastPage);
+                PaginationLable lblPreviousPage = new PaginationLable(pagination, pagination.PageIndex - 1);
+                lblPreviousPage.Click += new EventHandler(Lbl_Click);
+                lblPreviousPage.Text = "上一页";
+                lblPreviousPage.Size = new Size(this.PreviousAndNextPageLabelWidth, this.PageLabelHeight);
+                lblPreviousPage.BorderStyle = BorderStyle.FixedSingle;
+                this.flPnlContainer.Controls.Add(lblPreviousPage);
 
                 var lbl_1_Page = new PaginationLable(pagination, 1);
                 lbl_1_Page.Click += new EventHandler(Lbl_Click);
@@ -283,7 +283,7 @@ namespace EvroTec.Util.Winform.UserControls
                 PaginationLable lblNextPage = new PaginationLable(pagination, pagination.PageIndex + 1);
                 lblNextPage.Click += new EventHandler(Lbl_Click);
                 lblNextPage.Text = "下一页";
-                lblNextPage.Size = new Size(this.LastAndNextPageLabelWidth, this.PageLabelHeight);
+                lblNextPage.Size = new Size(this.PreviousAndNextPageLabelWidth, this.PageLabelHeight);
                 lblNextPage.BorderStyle = BorderStyle.FixedSingle;
                 this.flPnlContainer.Controls.Add(lblNextPage);
 
@@ -291,7 +291,7 @@ namespace EvroTec.Util.Winform.UserControls
                 // disabled.
                 if (pagination.PageIndex == 1)
                 {
-                    lblLastPage.Enabled = false;
+                    lblPreviousPage.Enabled = false;
                 }
                 if (pagination.PageIndex == pagination.TotalPage)
                 {

@@ -63,14 +63,14 @@ namespace EvroTec.Util.Winform.UserControls
         }
         #endregion
 
-        #region Lable事件
+        #region Label事件
 
         /// <summary>
         /// 鼠标移出事件
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void CheckBox_MouseLeave(object sender, System.EventArgs e)
+        private void Label_MouseLeave(object sender, System.EventArgs e)
         {
             var label = sender as LabelX;
             label.BackColor = Color.White;
@@ -81,7 +81,7 @@ namespace EvroTec.Util.Winform.UserControls
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void CheckBox_MouseHover(object sender, System.EventArgs e)
+        private void Label_MouseHover(object sender, System.EventArgs e)
         {
             var label = sender as LabelX;
             label.BackColor = Color.FromArgb(254, 249, 195);
@@ -165,8 +165,8 @@ namespace EvroTec.Util.Winform.UserControls
                 labelX.SymbolColor = Color.Silver;
                 labelX.SymbolSize = 8;
                 labelX.Text = list[i].Value;
-                labelX.MouseLeave += new EventHandler(this.CheckBox_MouseLeave);
-                labelX.MouseHover += new EventHandler(this.CheckBox_MouseHover);
+                labelX.MouseLeave += new EventHandler(this.Label_MouseLeave);
+                labelX.MouseHover += new EventHandler(this.Label_MouseHover);
                 labelX.Click += new EventHandler(this.Label_Click);
                 this.pnlItem.Controls.Add(labelX);
             }
