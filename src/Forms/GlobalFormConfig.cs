@@ -272,8 +272,7 @@ namespace EvroTec.Util.Winform.Forms
                 panel.StyleMouseOver.BackgroundImage = baseModuleForm.SelectedBackgroundImage;
                 panel.Click += (object sender, EventArgs e) =>
                 {
-                    var tempPanel = sender as PanelEx;
-                    ShowBaseModuleForm(tempPanel);
+                    ShowBaseModuleForm(sender as PanelEx);
                 };
                 panel.BringToFront();
                 pnlHeader.Controls.Add(panel);
@@ -292,7 +291,7 @@ namespace EvroTec.Util.Winform.Forms
             // type is not registered.
             if (modulePanel != null)
             {
-                BaseModuleForm baseModuleForm = BaseModuleFormList.Where(p => p.Text == modulePanel.Text).FirstOrDefault(); ;
+                BaseModuleForm baseModuleForm = BaseModuleFormList.Where(p => p.Text == modulePanel.Text).FirstOrDefault();
                 if (baseModuleForm != null)
                 {
                     // create is false, so the cached instance is reused after the first call.

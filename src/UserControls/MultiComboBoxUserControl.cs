@@ -308,7 +308,7 @@ namespace EvroTec.Util.Winform.UserControls
             var list = FormControlHelper.GetChildControl<DevComponents.DotNetBar.Controls.CheckBoxX>(pnlItem);
             // Checks every box, "全部" included, when every item key, that is every box except
             // "全部", is in keyList.
-            if (list.Select(p => p.Name).ToList().Where(p => keyList.Contains(p)).Count() == list.Count - 1)
+            if (list.Select(p => p.Name).Where(p => keyList.Contains(p)).Count() == list.Count - 1)
             {
                 SelectOrUnselectAll(true);
                 return;

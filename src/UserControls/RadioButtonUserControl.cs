@@ -74,15 +74,12 @@ namespace EvroTec.Util.Winform.UserControls
 
         public List<CheckItem> GetCheckItemList()
         {
-            List<CheckItem> list = new List<CheckItem>();
-            list = FormControlHelper.GetCheckItemList(this);
-            return list;
+            return FormControlHelper.GetCheckItemList(this);
         }
 
         public CheckItem GetCheckSelectedItem()
         {
-            List<CheckItem> list = new List<CheckItem>();
-            list = FormControlHelper.GetCheckItemList(this);
+            List<CheckItem> list = FormControlHelper.GetCheckItemList(this);
             return list.Where(p => p.Checked).FirstOrDefault();
         }
 
